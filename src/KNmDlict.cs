@@ -375,6 +375,7 @@ namespace KNmDlictBD
             g_valueA = valueA;
             g_valueB = valueB;
             com = new ServiceWrapper<KNmDlictBD.ServiceReference.IKNmDlictWCF>(valueA, valueB).Channel;
+            ((ICommunicationObject)com).Faulted += OnChannelFaulted;
         }
 
 
@@ -727,6 +728,7 @@ namespace KNmDlictBD.ServiceReference
         /// Metodo : AS_GetProviderNames
         /// </summary>
         [System.ServiceModel.OperationContractAttribute(Action = "http://kactus/IKNmDlictWCF/AS_GetProviderNames", ReplyAction = "http://kactus/IKNmDlictWCF/AS_GetProviderNamesResponse")]
+        [System.ServiceModel.ServiceKnownTypeAttribute(typeof(object[]))]
         object AS_GetProviderNames();
 
         /// <summary>
