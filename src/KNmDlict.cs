@@ -374,6 +374,7 @@ namespace KNmDlictBD
         {
             g_valueA = valueA;
             g_valueB = valueB;
+            if (com != null) ((ICommunicationObject)com).Abort(); //Se libera el canal anterior antes de crear el nuevo.
             com = new ServiceWrapper<KNmDlictBD.ServiceReference.IKNmDlictWCF>(valueA, valueB).Channel;
             ((ICommunicationObject)com).Faulted += OnChannelFaulted;
         }
@@ -400,17 +401,17 @@ namespace KNmDlictBD
             {
                 throw new COMException(aux.Message);
             }
-            catch (CommunicationException ex1) //Si hay pérdida en la conexión del protocolo, devolvemos el mensaje de error.
+            catch (CommunicationException ex1) //Si hay pérdida en la conexión del protocolo, devolvemos error (1) con su mensaje.
             {
                 p_data_out = 0;
                 p_txtError = ex1.Message;
-                return 0;
+                return 1;
             }
-            catch (TimeoutException ex2) //Si hay TimeOut, devolvemos el mensaje de error.
+            catch (TimeoutException ex2) //Si hay TimeOut, devolvemos error (1) con su mensaje.
             {
                 p_data_out = 0;
                 p_txtError = ex2.Message;
-                return 0;
+                return 1;
             }
             catch (Exception ex) //Cualquier otra excepción la tomamos como error crítico y la pasamos a la clase contenedora como tipo COMException.
             {

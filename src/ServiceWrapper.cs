@@ -27,6 +27,8 @@ namespace KactusDiscovery
                 new EndpointAddress("net.tcp://" + valueB + "/" + valueA));
             KnownTypesOperationBehavior.Aplicar(factory.Endpoint.Contract);
             Channel = factory.CreateChannel();
+            //Al cerrar o abortar el canal se libera tambien su fabrica.
+            ((ICommunicationObject)Channel).Closed += delegate { factory.Abort(); };
         }
     }
 
