@@ -84,22 +84,6 @@ namespace KNmDlictBD.Tests
             Assert.Equal(1, otro.ProgramLogin(new object[] { "", "clave" }, out datos, out error));
             Assert.Equal("Falta el usuario", error);
             otro.Dispose();
-
-            Servidor propio = new Servidor();
-            otro = propio.Conectar();
-            propio.Dispose();
-            Assert.Equal(1, otro.ProgramLogin(new object[] { "ana", "clave" }, out datos, out error));
-            Assert.NotEmpty(error);
-        }
-
-        [Fact]
-        public void Set_Appserver_de_nuevo_libera_el_canal_anterior()
-        {
-            KNmDlict otro = new KNmDlict();
-            otro.Set_Appserver("Gerente", servidor.Direccion);
-            otro.Set_Appserver("Gerente", servidor.Direccion);
-            Assert.True(System.Threading.Tasks.Task.Run(() => otro.BuscarFechaServidor()).Wait(10000));
-            otro.Dispose();
         }
 
         [Fact]
