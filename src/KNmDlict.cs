@@ -20,7 +20,7 @@ namespace KNmDlictBD
     [ComVisible(true)]
     public interface IKNmDlict
     {
-        void Set_Appserver(string valueA, string valueB);
+        void Set_Appserver(string pStGerente, string pStDireccion);
         // metodos 
         int ProgramLogin(object p_data_in, out object p_data_out, out string p_txtError);
         int Generic(object pDataIN, out object pDataOUT);
@@ -68,11 +68,11 @@ namespace KNmDlictBD
         ///  de la intercambio de informacion de los metodos de esta clase.
         /// </com>
         /// 
-        /// <string name="valueA"> 
+        /// <string name="pStGerente"> 
         ///   Nombre Gerente del servidor, este es un valor que permite administrar las conexiones que generaremos.
         /// </string>
         /// 
-        /// <string name="valueB" > 
+        /// <string name="pStDireccion" > 
         /// Direccion IP del servidor, este es un valor que permite administrar las conexiones que generaremos.
         /// </string>
         /// 
@@ -107,8 +107,8 @@ namespace KNmDlictBD
         private object g_data_in;
         private object g_data_out;
         private string g_Txterror;
-        private string g_valueA;
-        private string g_valueB;
+        private string g_Gerente;
+        private string g_Direccion;
         private string Message = "El tiempo de inactividad ha sido superado, por favor ingrese nuevamente";
 
         public KNmDlict()
@@ -117,7 +117,7 @@ namespace KNmDlictBD
 
         private void InicializaServer()
         {
-            Set_Appserver(g_valueA, g_valueB);
+            Set_Appserver(g_Gerente, g_Direccion);
             if (ProgramLogin(g_data_in, out g_data_out, out g_Txterror) == 1)
                 throw new COMException(g_Txterror);
         }
@@ -370,12 +370,12 @@ namespace KNmDlictBD
         /// <summary>
         /// Metodo : Set_Appserver
         /// </summary>
-        public void Set_Appserver(string valueA, string valueB)
+        public void Set_Appserver(string pStGerente, string pStDireccion)
         {
-            g_valueA = valueA;
-            g_valueB = valueB;
+            g_Gerente = pStGerente;
+            g_Direccion = pStDireccion;
             if (com != null) ((ICommunicationObject)com).Abort(); //Se libera el canal anterior antes de crear el nuevo.
-            com = new ServiceWrapper<KNmDlictBD.ServiceReference.IKNmDlictWCF>(valueA, valueB).Channel;
+            com = new ServiceWrapper<KNmDlictBD.ServiceReference.IKNmDlictWCF>(pStGerente, pStDireccion).Channel;
             ((ICommunicationObject)com).Faulted += OnChannelFaulted;
         }
 

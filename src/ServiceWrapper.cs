@@ -10,8 +10,8 @@ namespace KactusDiscovery
     #region Class Documentation
     /// <summary>
     /// Class De: ServiceWrapper
-    /// Descripcion: abre el canal WCF hacia el gerente (valueA) del servidor de aplicaciones (valueB: host con :puerto opcional),
-    ///              en net.tcp://{valueB}/{valueA}, con NetTcpBinding sin seguridad (da la sesion que exige el contrato).
+    /// Descripcion: abre el canal WCF hacia el gerente del servidor de aplicaciones en la direccion dada (host con :puerto opcional),
+    ///              en net.tcp://{direccion}/{gerente}, con NetTcpBinding sin seguridad (da la sesion que exige el contrato).
     /// </summary>
     #endregion
     public class ServiceWrapper<T>
@@ -21,10 +21,10 @@ namespace KactusDiscovery
         /// </summary>
         public T Channel { get; private set; }
 
-        public ServiceWrapper(string valueA, string valueB)
+        public ServiceWrapper(string gerente, string direccion)
         {
             ChannelFactory<T> factory = new ChannelFactory<T>(new NetTcpBinding(SecurityMode.None),
-                new EndpointAddress("net.tcp://" + valueB + "/" + valueA));
+                new EndpointAddress("net.tcp://" + direccion + "/" + gerente));
             KnownTypesOperationBehavior.Aplicar(factory.Endpoint.Contract);
             Channel = factory.CreateChannel();
             //Al cerrar o abortar el canal se libera tambien su fabrica.
