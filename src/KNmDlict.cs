@@ -1,7 +1,6 @@
 using System;
 using System.Runtime.InteropServices;
 using System.ServiceModel;
-using System.Runtime.Remoting.Channels;
 using KactusDiscovery;
 using KNmDlictBD.ServiceReference;
 
@@ -547,8 +546,7 @@ namespace KNmDlictBD
             try
             {
                 object[] arrayForms = (object[])pDataIN;
-                int GenerarRMT = com.GenerarRMT(arrayForms);
-                return GenerarRMT;
+                return com.GenerarRMT(arrayForms);
             }
             catch (FaultException ex) //Si hay un error en la ejecución del servicio
             {
@@ -603,14 +601,14 @@ namespace KNmDlictBD
         {
             object[] inElements;
             object[] outElements;
-            int EjecutarSQL;
+            int ejecutarSQL;
             try
             {
 
                 inElements = (object[])pDataIN;
-                EjecutarSQL = com.EjecutarSQL(inElements, out outElements, out pStError);
+                ejecutarSQL = com.EjecutarSQL(inElements, out outElements, out pStError);
                 pDataOUT = outElements;
-                return EjecutarSQL;
+                return ejecutarSQL;
 
 
             }
@@ -621,24 +619,18 @@ namespace KNmDlictBD
             catch (CommunicationException ex1) //Si hay pérdida en la conexión del protocolo, ingresamos de nuevo, se reinstala el servicio.
             {
                 InicializaServer();
-                object[] inElements1;
-                object[] outElements1;
-                int EjecutarSQL1;
-                inElements1 = (object[])pDataIN;
-                EjecutarSQL1 = com.EjecutarSQL(inElements1, out outElements1, out pStError);
-                pDataOUT = outElements1;
-                return EjecutarSQL1;
+                inElements = (object[])pDataIN;
+                ejecutarSQL = com.EjecutarSQL(inElements, out outElements, out pStError);
+                pDataOUT = outElements;
+                return ejecutarSQL;
             }
             catch (TimeoutException ex2) //Si hay TimeOut, ingresamos de nuevo, se reinstala el servicio.
             {
                 InicializaServer();
-                object[] inElements2;
-                object[] outElements2;
-                int EjecutarSQL2;
-                inElements2 = (object[])pDataIN;
-                EjecutarSQL2 = com.EjecutarSQL(inElements2, out outElements2, out pStError);
-                pDataOUT = outElements2;
-                return EjecutarSQL2;
+                inElements = (object[])pDataIN;
+                ejecutarSQL = com.EjecutarSQL(inElements, out outElements, out pStError);
+                pDataOUT = outElements;
+                return ejecutarSQL;
             }
             catch (Exception ex) //Cualquier otra excepción la tomamos como error crítico y la pasamos a la clase contenedora como tipo COMException.
             {
@@ -669,11 +661,10 @@ namespace KNmDlictBD
         {
             if (com != null)
             {
-                if (((System.ServiceModel.IClientChannel)com).State ==
-                    System.ServiceModel.CommunicationState.Faulted)
-                    ((System.ServiceModel.IClientChannel)com).Abort();
+                if (((IClientChannel)com).State == CommunicationState.Faulted)
+                    ((IClientChannel)com).Abort();
                 else
-                    ((System.ServiceModel.ICommunicationObject)((System.ServiceModel.IClientChannel)com)).Close();
+                    ((IClientChannel)com).Close();
             }
         }
         #endregion
