@@ -29,7 +29,7 @@ namespace KNmDlictBD.Tests
         }
 
         /// <summary>
-        /// KNmDlict conectado con Set_Appserver e ingresado con ProgramLogin, como lo hace el cliente (trabajos 1 y 2).
+        /// KNmDlict conectado con Set_Appserver e ingresado con ProgramLogin, como lo hace el cliente.
         /// </summary>
         public KNmDlict Conectar()
         {
@@ -73,7 +73,7 @@ namespace KNmDlictBD.Tests
             return (object[])rta;
         }
 
-        #region Un trabajo, una prueba
+        #region Llamados del cliente
         [Fact]
         public void Ingreso_rechazado_devuelve_1_con_el_texto()
         {
